@@ -25,7 +25,7 @@ public class CheckSystem : MonoBehaviour
 
     private void Start()
     {
-        rnd = Random.Range(0,11);
+        rnd = Random.Range(0,12);
         switch(rnd){
             case 0: s[0].SetActive(true);
             break;
@@ -59,11 +59,11 @@ public class CheckSystem : MonoBehaviour
         // done is cleared right after Check, so each submit is scored once and not again on later
         // frames.
         if(reports.done == true){
-            // Here 1 means link, 2 lock, 3 data and 0 nothing.
-            if(num.num == 1){
+            // Here 2 means link, 1 lock, 3 data and 0 nothing.
+            if(num.num == 2){
                 linkIsWrong = true;
             }
-            else if(num.num == 2){
+            else if(num.num == 1){
                 lockIsWrong = true;
             }
             else if(num.num == 3){
@@ -103,10 +103,11 @@ public class CheckSystem : MonoBehaviour
         lockIsWrong = false;
         dataIsWrong = false;
         linkIsWrong = false;
+        nothingIsWrong = false;
         reports.linkReported = false;
         reports.dataReported = false;
         reports.lockReported = false;
-        rnd = Random.Range(0,11);
+        rnd = Random.Range(0,12);
         foreach(GameObject site in s){
             site.SetActive(false);
         }

@@ -59,7 +59,7 @@ public class CheckSystem2 : MonoBehaviour
         foreach(GameObject site in sites){
             site.SetActive(false);
         }
-        rnd = Random.Range(0,11);
+        rnd = Random.Range(0,12);
         switch(rnd){
             case 0: sites[0].SetActive(true);
             break;
