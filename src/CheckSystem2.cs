@@ -148,8 +148,7 @@ public class CheckSystem2 : MonoBehaviour
             site.SetActive(false);
         }
         endingScreen.SetActive(true);
-        string text = points.userPoints.ToString();
-        pointsText.text = text;
+        pointsText.text = points.userPoints.ToString();
     }
 
     /// <summary>
